@@ -72,6 +72,7 @@ namespace ValraZo
             mainPanel.Controls.Add(App.Instance.MainView);
 
             Text = @"Mailguard User GUI - Version: " + Application.ProductVersion;
+            ml_UpdateControls();
 
             // The designer starts the form minimized. It is maximized only once the connection is
             // prepared, otherwise it closes from inside Load.
@@ -344,7 +345,7 @@ namespace ValraZo
             barButtonItemDeleteSpamMail.Caption = I18n.GetText("Delete");
             barButtonItemDeliver.Caption = I18n.GetText("DeliverMessage");
             barButtonItemDeliverCissMail.Caption = I18n.GetText("Deliver");
-            barButtonItemDeliverCissMailWhitelistAddress.Caption = I18n.GetText("DeliverAndWhitelistAddress)");
+            barButtonItemDeliverCissMailWhitelistAddress.Caption = I18n.GetText("DeliverAndWhitelistAddress");
             barButtonItemDeliverCissMailWhitelistDomain.Caption = I18n.GetText("DeliverAndWhitelistDomain");
             barButtonItemDeliverSpamMail.Caption = I18n.GetText("Deliver");
             barButtonItemDeliverSpamMailWhitelistAddress.Caption = I18n.GetText("DeliverAndWhitelistAddress");
