@@ -216,6 +216,7 @@ namespace DevExpress.XtraBars.Ribbon
                 foreach (LinkPersistInfo link in subItem.LinksPersistInfo.Where(l => l.Item.Visibility != BarItemVisibility.Never))
                     menu.Items.Add(link.Item.Caption, link.Item.ImageOptions.Image, (s, e) => link.Item.PerformClick()).Enabled = link.Item.Enabled;
                 button.Click += (s, e) => menu.Show(button, 0, button.Height);
+                button.Disposed += (s, e) => menu.Dispose();
             }
             else
             {
