@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using MimeKit;
+using MsgKit;
 using MsgKit.Enums;
 using Solterix.Mail.Converter;
 using Xunit;
@@ -52,7 +53,8 @@ namespace Solterix.Mail.Tests
         [Fact]
         public void OutlookToMime_FallsBackToIndependentsoft_WhenRebexFails()
         {
-            // Rebex can't make an address of a DN with spaces; Independentsoft writes it as it stands.
+            // The Rebex stand-in's address rule (MimeKit's) makes no address of a DN with spaces;
+            // the Independentsoft stand-in writes it as it stands.
             string dn = "/O=First Organization/OU=Exchange Administrative Group/CN=Recipients/CN=jdoe";
             string msg = files.Msg("in.msg", dn, (RecipientType.To, "bob@example.com", "Bob", AddressType.Smtp));
             string eml = files.PathOf("out.eml");
@@ -76,6 +78,25 @@ namespace Solterix.Mail.Tests
             MimeMessage mime = MimeMessage.Load(eml);
             Assert.Equal("jdoe@example.com", mime.From.Mailboxes.Single().Address);
             Assert.Equal(new[] { "bob@example.com", "/O=ORG/OU=EXCHANGE/CN=RECIPIENTS/CN=CAROL" }, mime.Cc.Mailboxes.Select(m => m.Address));
+        }
+
+        [Fact]
+        public void OutlookToMime_SentOnBehalf_FromIsTheRepresented_SenderWhoSentIt()
+        {
+            string msg = files.PathOf("in.msg");
+            using (Email email = new Email(new Sender("assistant@corp.example", "Assistant", AddressType.Smtp, MessageFormat.TextAndHtml, false, true),
+                new Representing("boss@corp.example", "The Boss", AddressType.Smtp), "On behalf", false, false, false))
+                email.Save(msg);
+
+            MailConverter.OutlookMessageToMimeMessage(msg, files.PathOf("rebex.eml"), null);
+            MailConverter.OutlookMessageToMimeMessage_Independentsoft(msg, files.PathOf("independentsoft.eml"), null);
+
+            foreach (string eml in new[] { "rebex.eml", "independentsoft.eml" })
+            {
+                MimeMessage mime = MimeMessage.Load(files.PathOf(eml));
+                Assert.Equal("boss@corp.example", mime.From.Mailboxes.Single().Address);
+                Assert.Equal("assistant@corp.example", mime.Sender.Address);
+            }
         }
 
         [Fact]

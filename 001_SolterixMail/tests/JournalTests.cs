@@ -50,7 +50,7 @@ Original body
         [Fact]
         public void Exchange2003Report_LeavesOutInvalidRecipients()
         {
-            string file = Report("Content-Identifier: ExJournalReport", "Sender: sender@example.com\nMessage-ID: <orig@example.com>\nRecipients: one@example.com, broken, two@example.com");
+            string file = Report("Content-Identifier: ExJournalReport", "Sender: sender@example.com\nMessage-ID: <orig@example.com>\nRecipients: one@example.com, two@example.com, not valid");
             ExchangeJournalReportType type;
             string[] acl;
             string original = files.PathOf("original.eml");

@@ -1,5 +1,6 @@
 // Stand-in code (not the vendors' own): reads an Outlook MSG file with MsgReader for the Rebex
 // and Independentsoft stand-ins beside it.
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -58,6 +59,18 @@ namespace StandIn.Mail
 
         // The PR_SENT_REPRESENTING_* counterparts
         public static OutlookAddress SentRepresenting(Storage.Message msg) => Address(msg, "0064", "0065", "0042", "5D02");
+
+        /// <summary>
+        /// From is the one the mail was sent for: the sent-representing address where it has an
+        /// SMTP address, else the sender's. onBehalf is the sender where it differs from From.
+        /// </summary>
+        public static OutlookAddress From(OutlookAddress sender, OutlookAddress representing, out OutlookAddress onBehalf)
+        {
+            OutlookAddress from = representing?.SmtpAddress != null ? representing : sender;
+            onBehalf = sender != null && from != sender
+                && !string.Equals(sender.SmtpAddress ?? sender.EmailAddress, from.SmtpAddress ?? from.EmailAddress, StringComparison.OrdinalIgnoreCase) ? sender : null;
+            return from;
+        }
 
         // PR_ADDRTYPE, PR_EMAIL_ADDRESS, PR_DISPLAY_NAME, PR_SMTP_ADDRESS of each recipient
         public static List<OutlookAddress> Recipients(Storage.Message msg)

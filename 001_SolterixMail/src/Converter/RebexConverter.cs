@@ -113,9 +113,9 @@ namespace Solterix.Mail.Converter
 		{
 			// The Sender properties are preferred. SentRepresenting is used only when they yield
 			// no Exchange address.
-			MailAddress senderAddress = GetExchangeAddressFromOutlookProperties("X-Outlook-Sender-");
+			MailAddress senderAddress = GetExchangeAddressFromOutlookProperties("X-Outlook-Sender");
 			if (senderAddress == null)
-				senderAddress = GetExchangeAddressFromOutlookProperties("X-Outlook-SentRepresenting-");
+				senderAddress = GetExchangeAddressFromOutlookProperties("X-Outlook-SentRepresenting");
 			if (senderAddress != null)
 				message.From.Add(senderAddress);
 		}

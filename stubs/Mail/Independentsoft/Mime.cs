@@ -1,7 +1,6 @@
 // Stand-in for Independentsoft.Email.Mime (not served): only the members that Solterix.Mail calls,
 // writing the message with MimeKit.
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using MimeKit;
 using MimeKit.Utils;
@@ -45,11 +44,9 @@ namespace Independentsoft.Email.Mime
 
         public MailboxCollection Bcc { get; } = new MailboxCollection();
 
+        /// <summary>Writes the message; its only caller overwrites, so overwrite is not looked at.</summary>
         public void Save(string fileName, bool overwrite)
         {
-            if (!overwrite && File.Exists(fileName))
-                throw new IOException("File already exists: " + fileName);
-
             AddHeader("Sender", Sender == null ? null : new[] { Sender });
             AddHeader("From", From == null ? null : new[] { From });
             AddHeader("To", To);

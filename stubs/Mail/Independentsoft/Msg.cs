@@ -16,12 +16,8 @@ namespace Independentsoft.Msg
             using (Storage.Message msg = new Storage.Message(fileName))
             {
                 mimeMessage.Content = OutlookFile.ReadContent(msg);
-                Mailbox sender = ToMailbox(OutlookFile.Sender(msg));
-                Mailbox representing = ToMailbox(OutlookFile.SentRepresenting(msg));
-                // From is the one the mail was sent for; Sender only where someone else sent it.
-                mimeMessage.From = representing ?? sender;
-                if (representing != null && sender != null && sender.EmailAddress != representing.EmailAddress)
-                    mimeMessage.Sender = sender;
+                mimeMessage.From = ToMailbox(OutlookFile.From(OutlookFile.Sender(msg), OutlookFile.SentRepresenting(msg), out OutlookAddress onBehalf));
+                mimeMessage.Sender = ToMailbox(onBehalf);
                 foreach (OutlookAddress recipient in OutlookFile.Recipients(msg))
                 {
                     MailboxCollection list = recipient.Type == "cc" ? mimeMessage.Cc : recipient.Type == "bcc" ? mimeMessage.Bcc : mimeMessage.To;

@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using MimeKit;
 
 namespace Rebex.Mime.Headers
@@ -83,11 +84,22 @@ namespace Rebex.Mime.Headers
             this.list = list;
         }
 
-        /// <summary>Parses a comma-separated address list; text that doesn't parse gives an empty list.</summary>
+        /// <summary>
+        /// Parses a comma-separated address list. Where the text as a whole doesn't parse, the
+        /// entries that do are kept.
+        /// </summary>
         public MailAddressCollection(string addresses)
         {
-            InternetAddressList parsed;
-            list = InternetAddressList.TryParse(addresses ?? "", out parsed) ? parsed : new InternetAddressList();
+            if (InternetAddressList.TryParse(addresses ?? "", out list))
+                return;
+            list = new InternetAddressList();
+            // Commas inside quoted display names don't separate entries.
+            foreach (string entry in Regex.Split(addresses, ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)"))
+            {
+                InternetAddressList parsed;
+                if (InternetAddressList.TryParse(entry, out parsed))
+                    list.AddRange(parsed);
+            }
         }
 
         public int Count => list.Mailboxes.Count();

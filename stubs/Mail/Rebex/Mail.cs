@@ -83,8 +83,9 @@ namespace Rebex.Mail
 
         /// <summary>
         /// Loads a MIME file or an Outlook MSG file, told apart by content. An MSG file shows its
-        /// Outlook sender and recipient properties as X-Outlook-* headers; From, To, CC and Bcc
-        /// get only the addresses that have an SMTP form.
+        /// Outlook sender and recipient properties as X-Outlook-* headers (X-Outlook-SenderName,
+        /// X-Outlook-Recipient0-Name, ...); From, Sender, To, CC and Bcc get only the addresses
+        /// that have an SMTP form.
         /// </summary>
         public void Load(string fileName)
         {
@@ -99,11 +100,13 @@ namespace Rebex.Mail
                 mime = OutlookFile.ReadContent(msg);
                 OutlookAddress sender = OutlookFile.Sender(msg);
                 OutlookAddress representing = OutlookFile.SentRepresenting(msg);
-                AddOutlookHeaders("X-Outlook-Sender-", sender);
-                AddOutlookHeaders("X-Outlook-SentRepresenting-", representing);
-                OutlookAddress from = new[] { sender, representing }.FirstOrDefault(a => a?.SmtpAddress != null);
-                if (from != null)
+                AddOutlookHeaders("X-Outlook-Sender", sender);
+                AddOutlookHeaders("X-Outlook-SentRepresenting", representing);
+                OutlookAddress from = OutlookFile.From(sender, representing, out OutlookAddress onBehalf);
+                if (from?.SmtpAddress != null)
                     mime.From.Add(new MailboxAddress(from.Name ?? "", from.SmtpAddress));
+                if (onBehalf?.SmtpAddress != null)
+                    mime.Sender = new MailboxAddress(onBehalf.Name ?? "", onBehalf.SmtpAddress);
 
                 List<OutlookAddress> recipients = OutlookFile.Recipients(msg);
                 for (int i = 0; i < recipients.Count; i++)

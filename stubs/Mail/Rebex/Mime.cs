@@ -10,7 +10,6 @@ namespace Rebex.Mime
     [System.Flags]
     public enum MimeOptions
     {
-        None = 0,
         UseHeaderEncodingForText = 1
     }
 
