@@ -160,7 +160,7 @@ namespace ValraZo.Tests
                             Assert.Equal("Mailguard User GUI", form.Text);
                             Assert.Equal("Log off", ribbon.Items.Single(i => i.Tag as int? == 10007).Caption);
                             Assert.Equal(32, ribbon.Items.Single(i => i.Tag as int? == 10007).ImageOptions.LargeImage.Width);
-                            Assert.Contains("Signed in as alice", App.Instance.MainView.CurrentView.Text);
+                            Assert.Contains("Signed in as alice", App.Instance.MainView.Controls.Cast<Control>().Single().Text);
                             // Accepted once, the certificate is taken without asking on a new connection.
                             Assert.True(new ApplianceClient(ApplianceUrl).SignInAsync("alice", "secret", "corp").Result);
 
@@ -184,7 +184,7 @@ namespace ValraZo.Tests
                     File.Delete(Path.Combine(brandDir, "logout_32x32.png"));
                 }
 
-                Assert.Null(App.Instance.MainView.CurrentView);
+                Assert.Empty(App.Instance.MainView.Controls);
                 string log = File.ReadAllText(logFile);
                 Assert.Contains("[WRN] Sign-in refused for alice", log);
                 Assert.Contains("alice logged out", log);

@@ -14,16 +14,12 @@ namespace DevExpress.XtraBars
     public enum BarItemVisibility
     {
         Always,
-        Never,
-        OnlyInCustomizing,
-        OnlyInRuntime
+        Never
     }
 
     public enum BarButtonStyle
     {
-        Default,
-        DropDown,
-        Check
+        DropDown
     }
 
     /// <summary>A collection that tells its owner of each item added.</summary>

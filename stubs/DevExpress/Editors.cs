@@ -7,9 +7,7 @@ namespace DevExpress.Utils
 {
     public enum DefaultBoolean
     {
-        True,
-        False,
-        Default
+        False
     }
 }
 

@@ -12,43 +12,29 @@ namespace DevExpress.XtraBars.Ribbon
 {
     public enum RibbonControlStyle
     {
-        Default,
-        Office2007,
-        Office2010,
-        Office2013
+        Office2010
     }
 
     public enum ShowPageHeadersMode
     {
-        Default,
-        Show,
-        Hide,
-        ShowOnMultiplePages
+        Show
     }
 
     public enum RibbonQuickAccessToolbarLocation
     {
-        Default,
-        Above,
-        Below,
         Hidden
     }
 
     [System.Flags]
     public enum RibbonItemStyles
     {
-        Default = 0,
         Large = 1,
-        SmallWithText = 2,
-        SmallWithoutText = 4,
-        All = 7
+        SmallWithText = 2
     }
 
     public enum RibbonPageGroupState
     {
-        Auto,
-        Expanded,
-        Collapsed
+        Expanded
     }
 
     public class RibbonQuickAccessToolbar

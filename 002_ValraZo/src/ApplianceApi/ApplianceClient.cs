@@ -11,14 +11,17 @@ namespace Solterix.Appliance.Api
     public class ApplianceClient
     {
         private const string SessionPath = "api/session";
-        private readonly HttpClient http;
+        private readonly HttpClient _http;
 
         public ApplianceClient(string applianceUrl)
         {
-            http = new HttpClient(HttpMessageHandlerFactory.Create()) { BaseAddress = new Uri(applianceUrl) };
+            _http = new HttpClient(HttpMessageHandlerFactory.Create()) { BaseAddress = new Uri(applianceUrl) };
         }
 
-        public Uri ApplianceUrl => http.BaseAddress;
+        public Uri ApplianceUrl
+        {
+            get { return _http.BaseAddress; }
+        }
 
         public string SessionToken { get; private set; }
 
@@ -26,7 +29,7 @@ namespace Solterix.Appliance.Api
         public async Task<bool> SignInAsync(string username, string password, string realm)
         {
             string json = JsonSerializer.SerializeToString(new SignInRequest { Username = username, Password = password, Realm = realm });
-            using (HttpResponseMessage response = await http.PostAsync(SessionPath, new StringContent(json, Encoding.UTF8, "application/json")).ConfigureAwait(false))
+            using (HttpResponseMessage response = await _http.PostAsync(SessionPath, new StringContent(json, Encoding.UTF8, "application/json")).ConfigureAwait(false))
             {
                 if (response.StatusCode == HttpStatusCode.Unauthorized)
                 {
@@ -44,7 +47,7 @@ namespace Solterix.Appliance.Api
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Delete, SessionPath))
             {
                 request.Headers.Add("X-Session-Token", SessionToken);
-                using (HttpResponseMessage response = await http.SendAsync(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await _http.SendAsync(request).ConfigureAwait(false))
                 {
                     response.EnsureSuccessStatusCode();
                 }

@@ -13,7 +13,10 @@ namespace SolterixGuiViews
         public static App Instance { get; } = new App();
 
         /// <summary>Fetched at each use, so that it follows Log.Logger once the program has set it.</summary>
-        private static ILogger Logger => Log.ForContext<App>();
+        private static ILogger Logger
+        {
+            get { return Log.ForContext<App>(); }
+        }
 
         public event EventHandler ClientSessionInitialized;
 

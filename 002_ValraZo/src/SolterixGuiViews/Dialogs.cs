@@ -7,23 +7,32 @@ namespace SolterixGuiViews
     /// <summary>Asks the user name, password and realm for the appliance.</summary>
     public class ApplianceAuthenticationForm : Form
     {
-        private readonly TextBox username = new TextBox { Width = 220 };
-        private readonly TextBox password = new TextBox { Width = 220, UseSystemPasswordChar = true };
-        private readonly TextBox realm = new TextBox { Width = 220 };
+        private readonly TextBox _username = new TextBox { Width = 220 };
+        private readonly TextBox _password = new TextBox { Width = 220, UseSystemPasswordChar = true };
+        private readonly TextBox _realm = new TextBox { Width = 220 };
 
         public ApplianceAuthenticationForm()
         {
             TableLayoutPanel table = DialogLayout.Create(this, "Appliance sign-in", "OK", DialogResult.OK);
-            DialogLayout.AddRow(table, "User name", username);
-            DialogLayout.AddRow(table, "Password", password);
-            DialogLayout.AddRow(table, "Realm", realm);
+            DialogLayout.AddRow(table, "User name", _username);
+            DialogLayout.AddRow(table, "Password", _password);
+            DialogLayout.AddRow(table, "Realm", _realm);
         }
 
-        public string Username => username.Text;
+        public string Username
+        {
+            get { return _username.Text; }
+        }
 
-        public string Password => password.Text;
+        public string Password
+        {
+            get { return _password.Text; }
+        }
 
-        public string Realm => realm.Text;
+        public string Realm
+        {
+            get { return _realm.Text; }
+        }
     }
 
     /// <summary>

@@ -6,34 +6,32 @@ namespace SolterixGuiViews
     /// <summary>The host window's content: one view at a time, filling it.</summary>
     public class MainView : UserControl
     {
-        private Control view;
+        private Control _view;
 
         public MainView()
         {
             Dock = DockStyle.Fill;
         }
 
-        public Control CurrentView => view;
-
         /// <summary>Shows the view, closing the one shown before; null shows the start view.</summary>
         public void ShowView(Control newView)
         {
             OnClose();
-            view = newView ?? CreateStartView();
-            view.Dock = DockStyle.Fill;
-            Controls.Add(view);
+            _view = newView ?? CreateStartView();
+            _view.Dock = DockStyle.Fill;
+            Controls.Add(_view);
         }
 
         /// <summary>Closes the view shown.</summary>
         public void OnClose()
         {
-            if (view == null)
+            if (_view == null)
             {
                 return;
             }
-            Controls.Remove(view);
-            view.Dispose();
-            view = null;
+            Controls.Remove(_view);
+            _view.Dispose();
+            _view = null;
         }
 
         private static Control CreateStartView()
