@@ -67,8 +67,7 @@ namespace StandIn.Mail
         public static OutlookAddress From(OutlookAddress sender, OutlookAddress representing, out OutlookAddress onBehalf)
         {
             OutlookAddress from = representing?.SmtpAddress != null ? representing : sender;
-            onBehalf = sender != null && from != sender
-                && !string.Equals(sender.SmtpAddress ?? sender.EmailAddress, from.SmtpAddress ?? from.EmailAddress, StringComparison.OrdinalIgnoreCase) ? sender : null;
+            onBehalf = sender != null && !string.Equals(sender.SmtpAddress ?? sender.EmailAddress, from.SmtpAddress ?? from.EmailAddress, StringComparison.OrdinalIgnoreCase) ? sender : null;
             return from;
         }
 
