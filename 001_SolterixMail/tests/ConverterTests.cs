@@ -60,9 +60,10 @@ namespace Solterix.Mail.Tests
             string eml = files.PathOf("out.eml");
 
             Assert.ThrowsAny<System.Exception>(() => MailConverter.OutlookMessageToMimeMessage_Rebex(msg, eml, null));
-            MailConverter.OutlookMessageToMimeMessage(msg, eml, null);
+            MailConverter.OutlookMessageToMimeMessage(msg, eml, "New subject");
 
             MimeMessage mime = MimeMessage.Load(eml);
+            Assert.Equal("New subject", mime.Subject);
             Assert.Contains("<" + dn + ">", mime.Headers[HeaderId.From]);
             Assert.Equal("bob@example.com", mime.To.Mailboxes.Single().Address);
         }

@@ -80,6 +80,8 @@ namespace Solterix.Mail.Converter
 		internal void Convert(string outlookFilename, string mimeFilename, string olkSubject)
 		{
 			Independentsoft.Email.Mime.Message mimeMessage = new Independentsoft.Msg.Message(outlookFilename).ConvertToMimeMessage();
+			if (olkSubject != null)
+				mimeMessage.Subject = olkSubject;
 			// The file is written before any mapping so that Rebex can reload it. Without a map
 			// this is the final output.
 			mimeMessage.Save(mimeFilename, true);

@@ -34,6 +34,12 @@ namespace Independentsoft.Email.Mime
     {
         internal MimeMessage Content;
 
+        public string Subject
+        {
+            get { return Content.Subject; }
+            set { Content.Subject = value; }
+        }
+
         public Mailbox Sender { get; set; }
 
         public Mailbox From { get; set; }
