@@ -79,6 +79,7 @@ namespace ValraZo.Tests
             if (dialog == null)
                 return false;
             TextBox[] fields = Descendants(dialog).OfType<TextBox>().ToArray();
+            Assert.Same(fields[0], dialog.ActiveControl);
             fields[0].Text = "alice";
             fields[1].Text = password;
             fields[2].Text = "corp";

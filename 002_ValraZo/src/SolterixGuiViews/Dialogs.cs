@@ -17,6 +17,8 @@ namespace SolterixGuiViews
             DialogLayout.AddRow(table, "User name", _username);
             DialogLayout.AddRow(table, "Password", _password);
             DialogLayout.AddRow(table, "Realm", _realm);
+            // The buttons come first in the tab order; the dialog opens in the user name instead.
+            ActiveControl = _username;
         }
 
         public string Username
