@@ -11,6 +11,7 @@ namespace Solterix.Mail.Tests
         private readonly TestFiles files = new TestFiles();
 
         private const string Mail = @"From: ""Sender Person"" <sender@example.com>
+Sender: sender@example.com
 To: Rcpt One <one@example.com>, two@example.org
 Cc: three@example.net
 Bcc: hidden@example.com

@@ -477,11 +477,11 @@ namespace Solterix.Mail.Parser
         }
 
         /// <summary>
-        /// Check if address is a valid email address and adds it to 'acl'
+        /// Check if address is a valid email address and adds it to 'acl' once
         /// </summary>
         private void AddAddressToAcl(string address, List<string> acl)
         {
-            if (Validation.IsValidEmail(address))
+            if (Validation.IsValidEmail(address) && !acl.Contains(address))
             {
                 acl.Add(address);
             }
