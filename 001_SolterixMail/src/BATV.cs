@@ -69,7 +69,7 @@ namespace Solterix.Mail
         {
             if (BATV.IsTaggedAddress(address))
             {
-                address = address.ToLower().Split(new[] {'='}, 3)[2];
+                address = address.Split(new[] {'='}, 3)[2];
             }
 
             return address;

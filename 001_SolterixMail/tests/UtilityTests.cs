@@ -8,7 +8,7 @@ namespace Solterix.Mail.Tests
         public void Batv_RecognisesAndRemovesTag()
         {
             Assert.True(BATV.IsTaggedAddress("prvs=1234567890=User@Example.com"));
-            Assert.Equal("user@example.com", BATV.RemoveTag("PRVS=1234567890=User@Example.com"));
+            Assert.Equal("User@Example.com", BATV.RemoveTag("PRVS=1234567890=User@Example.com"));
             Assert.Equal("User@Example.com", BATV.RemoveTag("User@Example.com"));
         }
 
